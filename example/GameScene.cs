@@ -137,7 +137,7 @@ public class GameScene
         Wire(boxManager, "automaticDoorAnimator", door);
         for (int i = 0; i < cubeTypes.Length; i++)
         {
-            BoxScript pad = Box(name + "Pad" + i, at + new Vector3(4f * i, 0f, 0f), new Vector3(2f, 2f, 4f), true).AddComponent<BoxScript>();
+            BoxScript pad = Box(name + "Pad" + i, at + new Vector3(4f * i, 0f, 0f), ZoneSize, true).AddComponent<BoxScript>();
             pad.gameManager = manager;
             pad.CubeType = cubeTypes[i];
             pad.BoxCode = i;
@@ -147,7 +147,10 @@ public class GameScene
 
     public GameObject Cube(string name) => GameObject.Find(name);
 
-    static GameObject Zone(string name, float x) => Box(name, new Vector3(x, 1f, 0f), new Vector3(2f, 2f, 4f), true);
+    // The size of every trigger zone and pad.
+    static readonly Vector3 ZoneSize = new Vector3(2f, 2f, 4f);
+
+    static GameObject Zone(string name, float x) => Box(name, new Vector3(x, 1f, 0f), ZoneSize, true);
 
     static GameObject Box(string name, Vector3 position, Vector3 size, bool trigger, string tag = "Untagged")
     {

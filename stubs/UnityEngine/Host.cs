@@ -98,13 +98,16 @@ namespace UnityEngine
 
         static void Send((Collider a, Collider b) pair, string message)
         {
-            foreach (MonoBehaviour script in pair.a.gameObject.components.OfType<MonoBehaviour>().ToList())
+            Send(pair.a, message, pair.b);
+            Send(pair.b, message, pair.a);
+        }
+
+        // Sends the message to every script on the collider's object, with the other collider.
+        static void Send(Collider to, string message, Collider other)
+        {
+            foreach (MonoBehaviour script in to.gameObject.components.OfType<MonoBehaviour>().ToList())
             {
-                Call(script, message, pair.b);
-            }
-            foreach (MonoBehaviour script in pair.b.gameObject.components.OfType<MonoBehaviour>().ToList())
-            {
-                Call(script, message, pair.a);
+                Call(script, message, other);
             }
         }
 
