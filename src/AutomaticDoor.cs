@@ -1,14 +1,16 @@
 using UnityEngine;
 
 /// <summary>
-/// Opens the door while anything is inside this trigger and closes it on any exit, with no tag
-/// check, so one of two overlapping bodies leaving closes it.
+/// Opens the door while anything is inside this trigger, with no tag check, and closes it when
+/// the last body leaves.
 /// </summary>
 public class AutomaticDoor : MonoBehaviour
 {
     // 特定のオブジェクトの自動ドアのアニメーター
     [SerializeField, Tooltip("自動ドアのアニメーター")]
     private Animator automaticDoorAnimator;
+    // トリガー内の物体の数
+    private int bodiesInside;
     // Start is called before the first frame update
     void Start()
     {
@@ -21,11 +23,16 @@ public class AutomaticDoor : MonoBehaviour
     }
     private void OnTriggerEnter(Collider other)
     {
+        bodiesInside++;
         automaticDoorAnimator.SetBool("Open", true);
     }
     private void OnTriggerExit(Collider other)
     {
-        automaticDoorAnimator.SetBool("Open", false);
+        bodiesInside--;
+        if (bodiesInside == 0)
+        {
+            automaticDoorAnimator.SetBool("Open", false);
+        }
     }
 
 }

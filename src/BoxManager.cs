@@ -142,8 +142,7 @@ public class BoxManager : MonoBehaviour
         Switch[8] = true;
     }
     /// <summary>
-    /// Called from any trigger exit on a pad, whatever left it, so a non-matching object leaving
-    /// also clears the flag.
+    /// Called when a cube of the pad's own colour leaves it.
     /// </summary>
     public void switchFalse0()
     {

@@ -46,11 +46,15 @@ public class BoxScript : MonoBehaviour
         }
     }
     /// <summary>
-    /// Clears the flag on any exit, regardless of tag, so a wrong-coloured object passing through
-    /// also resets a pad already satisfied.
+    /// Only a cube whose tag matches CubeType clears the flag on exit; other objects passing
+    /// through leave it set.
     /// </summary>
     private void OnTriggerExit(Collider other)
     {
+        if (!(CubeType == 0 && other.tag == "Red") && !(CubeType == 1 && other.tag == "Blue") && !(CubeType == 2 && other.tag == "Green"))
+        {
+            return;
+        }
         // BoxCode outside 0 to 8 matches no case and does nothing.
         switch (BoxCode)
         {

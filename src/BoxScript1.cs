@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Shows Stand while a matching colour is inside; any exit hides it, even of a different object.
+/// Shows Stand while a matching colour is inside; only a matching colour leaving hides it.
 /// </summary>
 public class BoxScript1 : MonoBehaviour
 {
@@ -35,6 +35,10 @@ public class BoxScript1 : MonoBehaviour
     }
     private void OnTriggerExit(Collider other)
     {
+        if (!(CubeType == 0 && other.tag == "Red") && !(CubeType == 1 && other.tag == "Blue") && !(CubeType == 2 && other.tag == "Green"))
+        {
+            return;
+        }
         Stand.SetActive(false);
     }
 }

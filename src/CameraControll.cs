@@ -177,8 +177,8 @@ public class CameraControll : MonoBehaviour
             }
         }
         // Both selections must be set, for example to ClearObject by R or Reset, or reading their
-        // tags throws.
-        if (Input.GetKeyDown(KeyCode.LeftShift))
+        // tags throws. Left Shift waits while a teleport and its physics restore are pending.
+        if (Input.GetKeyDown(KeyCode.LeftShift) && !IsInvoking())
         {
 
             //左が赤の場合
@@ -312,8 +312,7 @@ public class CameraControll : MonoBehaviour
     }
 
     /// <summary>
-    /// Restores physics 0.1 s after a teleport; SelectObjectRb is shared, so overlapping teleports
-    /// act on the latest body.
+    /// Restores physics 0.1 s after a teleport; Left Shift waits for it, so no teleports overlap.
     /// </summary>
     void isKinematicFalse()
     {

@@ -188,6 +188,10 @@ public class JobTests : Play
         Assert.False(Open(scene.PadDoor));
         Teleport("Green1", 12f);
         Assert.True(Open(scene.PadDoor));
+        // The player passing through the red pad leaves it set.
+        GoTo(8f, 0f);
+        GoTo(8f, 6f);
+        Assert.True(Open(scene.PadDoor));
     }
 
     [Fact]
@@ -196,8 +200,10 @@ public class JobTests : Play
         Teleport("Red1", 16f);
         Assert.True(scene.Stand.activeSelf);
         GoTo(16f, 0f);
-        Assert.True(scene.Stand.activeSelf);
         Walk(0f, 6f);
+        Assert.True(scene.Stand.activeSelf);
+        Cube("Red1").position = new Vector3(16f, 1f, 40f);
+        Frames(1);
         Assert.False(scene.Stand.activeSelf);
     }
 

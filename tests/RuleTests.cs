@@ -82,7 +82,7 @@ public class RuleTests : Play
     }
 
     [Fact]
-    public void PadDoorOfThreeNeedsEveryColourAndShutsOnAnyExit()
+    public void PadDoorOfThreeNeedsEveryColourAndShutsWhenOneLeaves()
     {
         Animator door = GameScene.Pads("Pads3", new Vector3(40f, 1f, 40f), 0, 1, 2);
         Frames(1);

@@ -102,6 +102,9 @@ namespace UnityEngine
         {
             Host.invokes.Add((this, methodName, Host.time + time));
         }
+
+        // Whether any Invoke call of this script is still waiting.
+        public bool IsInvoking() => Host.invokes.Any(i => i.script == this);
     }
 
     public class ScriptableObject
