@@ -200,6 +200,7 @@ public class JobTests : Play
         Teleport("Red1", 16f);
         Assert.True(scene.Stand.activeSelf);
         GoTo(16f, 0f);
+        Assert.True(scene.Stand.activeSelf);
         Walk(0f, 6f);
         Assert.True(scene.Stand.activeSelf);
         Cube("Red1").position = new Vector3(16f, 1f, 40f);
