@@ -7,7 +7,7 @@ public class PostProcessControll : MonoBehaviour
     bool activePost;
     float timer;
     float sinTime;
-    float intensivy; //ìúÇÃölìIÉLÅ[
+    float intensity; //ìúÇÃölìIÉLÅ[
     float scale; //éãòcî‰
     // Start is called before the first frame update
     void Start()
@@ -32,12 +32,12 @@ public class PostProcessControll : MonoBehaviour
         sinTime = timer + 0.25f;
         // Phase starts at a quarter turn, so sin is 1 and intensity is 0 at rest; at timer 0.5 sin
         // is -1, giving the -80 peak.
-        intensivy = (Mathf.Sin(sinTime * Mathf.PI * 2) - 1) * 40;//-80~0
+        intensity = (Mathf.Sin(sinTime * Mathf.PI * 2) - 1) * 40;//-80~0
         // Same curve as intensity: scale runs from 1.0 down to 0.8 at mid-effect and back to 1.0.
         scale = 1.0f + (Mathf.Sin(sinTime * Mathf.PI * 2) - 1) * 0.1f;
         LensDistortion _lensDistortion = ScriptableObject.CreateInstance<LensDistortion>();
         _lensDistortion.enabled.Override(true);
-        _lensDistortion.intensity.Override(intensivy);
+        _lensDistortion.intensity.Override(intensity);
         _lensDistortion.scale.Override(scale);
         if (postProcessVolume != null)
         {
