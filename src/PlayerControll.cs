@@ -78,7 +78,7 @@ public class PlayerControll : MonoBehaviour
 
         // 地面に設置していること判定
         isGrounded = Physics.Raycast(ray, rayDistance);
-        Debug.DrawRay(transform.position + new Vector3(0, 0.1f, 0), Vector3.down * rayDistance, Color.red); // シーンビュー上で確認出来る様に赤線表示
+        Debug.DrawRay(rayPosition, Vector3.down * rayDistance, Color.red); // シーンビュー上で確認出来る様に赤線表示
                                                                                                               // 地面に設置 && スペースが押されている
         if (controller.isGrounded)
         {
