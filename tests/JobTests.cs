@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// One test for each job of shared/JOBS.md, in its order.
+// One test for each thing the player can do or meet in the game.
 public class JobTests : Play
 {
     [Fact]

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// The rules and branches that the jobs rest on.
+// The rules and branches under what the player does.
 public class RuleTests : Play
 {
     [Fact]
