@@ -203,7 +203,7 @@ public class JobTests : Play
         Assert.True(scene.Stand.activeSelf);
         Walk(0f, 6f);
         Assert.True(scene.Stand.activeSelf);
-        Cube("Red1").position = new Vector3(16f, 1f, 40f);
+        Put("Red1", 16f);
         Frames(1);
         Assert.False(scene.Stand.activeSelf);
     }

@@ -64,6 +64,9 @@ public abstract class Play
         Frames(30);
     }
 
+    // Sets the cube down at x on the row at z = 40, away from the scene's zones.
+    protected void Put(string cube, float x) => Cube(cube).position = new Vector3(x, 1f, 40f);
+
     protected static LensDistortion Lens() => (LensDistortion)PostProcessManager.instance.volumes.Single().settings[0];
 
     protected static bool Open(Animator door) => door.GetBool("Open");

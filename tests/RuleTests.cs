@@ -102,8 +102,6 @@ public class RuleTests : Play
         Assert.False(Open(door));
     }
 
-    void Put(string cube, float x) => Cube(cube).position = new Vector3(x, 1f, 40f);
-
     [Fact]
     public void ExitHidesOnlyWhenAllThreeCoursesAreCleared()
     {
